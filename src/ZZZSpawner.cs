@@ -5,6 +5,7 @@ public class ZZZSpawner : MonoBehaviour
 {
     public GameObject ZObject;
     bool Spawn = true;
+    int Loop;
 
     private void OnEnable()
     {
@@ -29,7 +30,8 @@ public class ZZZSpawner : MonoBehaviour
     public IEnumerator SpawnZ()
     {
         Spawn = true;
-        while (Spawn)
+        int loop = ++Loop;
+        while (Spawn && loop == Loop)
         {
             // Realtime wait keeps spawning at 2.75 seconds even when Time.timeScale is zero.
             yield return new WaitForSecondsRealtime(2.75f);

@@ -45,4 +45,16 @@ public class ZZZSpawnerTests
     Play(5.5f);
     Assert.Equal(3, Engine.Instantiated.Count);
   }
+
+  [Fact]
+  public void StartingAgainWithinTheWaitKeepsOneLoop()
+  {
+    var spawner = Program.BuildSpawner(new Vector3(0f, 0f, 0f));
+    Play(1f);
+
+    spawner.DeActivateSpawner();
+    spawner.ActivateSpawner();
+    Play(9f);
+    Assert.Equal(4, Engine.Instantiated.Count);
+  }
 }
