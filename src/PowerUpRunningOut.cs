@@ -58,10 +58,9 @@ public class PowerUpRunningOut : MonoBehaviour {
 
     if(_time > 0f)
     {
-      var time = _time / _duration;
       // Rounds the remaining fraction to a section count; with 8 sections and 40% left, 3.2 rounds
       // to 3, so sections 3 to 7 are hidden.
-      var nextSection = Mathf.RoundToInt(time * _sections.Length);
+      var nextSection = Mathf.RoundToInt(_time / _duration * _sections.Length);
       // Walks down from the last count, so each section is deactivated once and sections are never
       // shown again mid-run.
       for(var i = _previousSection; i-- > nextSection; )
